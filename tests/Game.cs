@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// The scripts share statics, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the program afresh for a test and finds what its scenes hold.</summary>
+static class Game
+{
+	// The statics' first values, read before any test has changed them.
+	static readonly Dictionary<FieldInfo, object> first = typeof(GameController).Assembly.GetTypes()
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+
+	/// <summary>An empty engine and every static of the scripts at its first value.</summary>
+	public static void Reset ()
+	{
+		Host.Reset();
+		foreach (var (field, value) in first) { field.SetValue(null, value is Array array ? array.Clone() : value); }
+	}
+
+	public static void Menu ()
+	{
+		Reset();
+		Scenes.Start();
+	}
+
+	/// <summary>From the menu into the first map of the mode.</summary>
+	public static void Play (int mode)
+	{
+		Menu();
+		Enter(mode);
+	}
+
+	public static void Enter (int mode)
+	{
+		GameController.game_mode = mode;
+		Host.Frame();
+		SceneManager.LoadScene(GameController.level_name);
+		Host.Frames(0.1f);
+	}
+
+	public static T Find<T> () where T : class => Host.scene.Select(g => g.GetComponent<T>()).First(c => c != null);
+
+	public static T On<TScript, T> () where TScript : class where T : class => Host.scene.First(g => g.GetComponent<TScript>() != null).GetComponent<T>();
+
+	public static string Text<T> () where T : class => On<T, UnityEngine.UI.Text>().text;
+}
