@@ -45,6 +45,23 @@ static class Game
 		Host.Frames(0.1f);
 	}
 
+	/// <summary>Into the mode's map, R, and through the countdown into the round.</summary>
+	public static void Run (int mode)
+	{
+		Play(mode);
+		Host.Press(KeyCode.R);
+		Host.Frames(2.2f);
+	}
+
+	/// <summary>A left click with the target (or nothing) under the crosshair, and a frame more.</summary>
+	public static void Shoot (GameObject target)
+	{
+		Host.Click(target);
+		Host.Frames(0.04f);
+	}
+
+	public static GameObject[] Shown () => Host.scene.Where(g => g.tag == "Target" && g.GetComponent<Renderer>().enabled).ToArray();
+
 	public static T Find<T> () where T : class => Host.scene.Select(g => g.GetComponent<T>()).First(c => c != null);
 
 	public static T On<TScript, T> () where TScript : class where T : class => Host.scene.First(g => g.GetComponent<TScript>() != null).GetComponent<T>();

@@ -51,6 +51,7 @@ public static class Scenes
 	{
 		var player = new GameObject("Player") { tag = "Player" };
 		player.transform.position = new Vector3(0, 1.5f, 0);
+		player.AddComponent<Shoot_Controller>();
 		var cross = player.AddComponent<CroshAir>();
 		cross.crosshair = new Texture2D { name = "crosshair" };
 		cross.crosshair_1 = new Texture2D { name = "crosshair_1" };
