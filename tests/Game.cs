@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // The scripts share statics, so the tests run one at a time.
@@ -17,9 +17,13 @@ static class Game
 		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 		.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 
-	/// <summary>An empty engine and every static of the scripts at its first value.</summary>
-	public static void Reset ()
+	/// <summary>
+	/// An empty engine and every static of the scripts at its first value, as at a new start, with
+	/// PlayerPrefs read from the file (a new one unless named).
+	/// </summary>
+	public static void Reset (string prefs = null)
 	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs ?? Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt"));
 		Host.Reset();
 		foreach (var (field, value) in first) { field.SetValue(null, value is Array array ? array.Clone() : value); }
 	}
@@ -39,9 +43,10 @@ static class Game
 
 	public static void Enter (int mode)
 	{
-		GameController.game_mode = mode;
+		var menu = Find<Menu_Controller>();
+		menu.SetMode(mode);
 		Host.Frame();
-		SceneManager.LoadScene(GameController.level_name);
+		menu.StartGame();
 		Host.Frames(0.1f);
 	}
 

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -44,16 +45,62 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void A_new_mode_resets_map_and_difficulty_and_names_the_best_score ()
+	public void The_menu_chooses_map_and_difficulty_and_a_new_mode_resets_them_and_names_the_best_score ()
 	{
 		Game.Menu();
-		GameController.difficulty = 3;
-		GameController.old_level = 2;
-		GameController.game_mode = 3;
+		var menu = Game.Find<Menu_Controller>();
+		menu.SetMode(1);
+		Host.Frame();
+		menu.SetLevel(2);
+		menu.SetDifficulty(3);
+		Host.Frame();
+		Assert.Equal(("box_long_simple", "box_long_simple13"), (GameController.level_name, GameController.save_name));
+		menu.SetMode(3);
 		Host.Frame();
 		Assert.Equal("b_plant_penta", GameController.level_name);
 		Assert.Equal((1, 0), (GameController.difficulty, GameController.old_level));
 		Assert.Equal("b_plant_penta31", GameController.save_name);
+	}
+
+	[Fact]
+	public void Options_typed_and_applied_are_saved_and_loaded_at_the_next_start_and_cancel_restores_them ()
+	{
+		Game.Menu();
+		var menu = Game.Find<Menu_Controller>();
+		menu.SetSensitivity("4.5");
+		menu.SetCrossSize("big");
+		menu.SetMusicVolume("0.25");
+		menu.SetGameVolume("0.5");
+		menu.SetGameSens(1);
+		menu.SetCrossType(3);
+		Assert.Equal(0.5f, GameController.tmp_cross_size);
+		menu.Apply();
+		menu.SetSensitivity("1");
+		menu.Cancel();
+		Assert.Equal(4.5f, GameController.tmp_sensitivity);
+		Host.Frame();
+		Assert.Equal(0.25f, Game.On<GameController, AudioSource>().volume);
+
+		Game.Reset(Environment.GetEnvironmentVariable("PLAYERPREFS_FILE"));
+		Scenes.Start();
+		Assert.Equal((4.5f, 4.5f), (GameController.cur_sensitivity, GameController.tmp_sensitivity));
+		Assert.Equal((0.25f, 0.5f, 0.5f), (GameController.tmp_musvolume, GameController.tmp_gamevolume, GameController.tmp_cross_size));
+		Assert.Equal((1, 3), (GameController.tmp_game_sens, GameController.tmp_cross_type));
+	}
+
+	[Fact]
+	public void Start_loads_the_chosen_map_and_Escape_there_brings_back_the_menu_with_a_fresh_controller ()
+	{
+		Game.Play(2);
+		var controller = GameObject.FindGameObjectWithTag("Game_Controller");
+		Assert.Equal("hall_strafing", Host.loaded);
+		Assert.NotNull(controller);
+		Assert.False(Cursor.visible);
+		Host.Press(KeyCode.Escape);
+		Host.Frames(0.1f);
+		Assert.Equal("main_menu", Host.loaded);
+		Assert.True(Cursor.visible);
+		Assert.NotSame(controller, Assert.Single(GameObject.FindGameObjectsWithTag("Game_Controller")));
 	}
 
 	[Fact]

@@ -16,6 +16,9 @@ namespace UnityEngine
 		/// <summary>What GUI.DrawTexture drew in the last frame.</summary>
 		public static List<(Rect rect, Texture texture)> drawn = new List<(Rect, Texture)>();
 
+		/// <summary>The name of the scene last loaded.</summary>
+		public static string loaded;
+
 		internal static HashSet<GameObject> kept = new HashSet<GameObject>();
 		internal static List<GameObject> destroyed = new List<GameObject>();
 		internal static string load;
@@ -54,18 +57,18 @@ namespace UnityEngine
 			if (load != null)
 			{
 				scene.RemoveAll(g => !kept.Contains(g));
-				var build = scenes[load];
+				var build = scenes[loaded = load];
 				load = null;
 				build();
 			}
 		}
 
-		/// <summary>Empties the scene, the input and PlayerPrefs (without reading its file).</summary>
+		/// <summary>Empties the scene and the input, and has PlayerPrefs read from the file again.</summary>
 		public static void Reset ()
 		{
 			scene.Clear(); kept.Clear(); destroyed.Clear(); drawn.Clear(); pressed.Clear();
 			load = null; click = false;
-			PlayerPrefs.values = new Dictionary<string, object>();
+			PlayerPrefs.values = null;
 		}
 
 		static void Call (Component c, string name)

@@ -23,7 +23,7 @@ namespace UnityEngine
 				if (File.Exists(path))
 				{
 					foreach (var p in File.ReadAllLines(path).Select(l => l.Split('\t')))
-						values[p[0]] = p[1] == "int" ? int.Parse(p[2], CultureInfo.InvariantCulture) : float.Parse(p[2], CultureInfo.InvariantCulture);
+						values[p[0]] = p[1] == "int" ? (object) int.Parse(p[2], CultureInfo.InvariantCulture) : float.Parse(p[2], CultureInfo.InvariantCulture);
 				}
 				return values;
 			}

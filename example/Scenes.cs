@@ -27,6 +27,7 @@ public static class Scenes
 		var controller = new GameObject("GameController") { tag = "Game_Controller" };
 		controller.AddComponent<AudioSource>();
 		controller.AddComponent<GameController>().music_track = new AudioClip { name = "music_track" };
+		new GameObject("Menu").AddComponent<Menu_Controller>();
 		Field<Dropdown, LevelSelect_controller>("map");
 		Field<Dropdown, DifficultyField_cotroller>("difficulty");
 		Field<Dropdown, GameSens_controller>("game_sens");
