@@ -33,7 +33,7 @@ static class Program
 	/// <summary>Does one command and steps 0.1 s of frames; says why when it does not fit.</summary>
 	static string Run (string command, string arg)
 	{
-		var menu = Find<Menu_Controller>();
+		var menu = Scenes.Find<Menu_Controller>();
 		bool number = int.TryParse(arg, out int n);
 		switch (command)
 		{
@@ -49,7 +49,7 @@ static class Program
 				Host.Press(key);
 				break;
 			case "click":
-				if (Find<Scene_Controller>() == null) return "click works in a map";
+				if (Scenes.Find<Scene_Controller>() == null) return "click works in a map";
 				if (arg != null && !(number && n >= 0 && n < targets.Length)) return "no target " + arg + " in the last show";
 				Host.Click(arg == null ? null : targets[n]);
 				break;
@@ -98,19 +98,19 @@ static class Program
 		{
 			var text = g.GetComponent<Text>();
 			if (text != null && !string.IsNullOrEmpty(text.text) && Visible(g.transform)) Console.WriteLine(g.name + ": " + text.text);
-			if (g.GetComponent<InputField>() != null) Console.WriteLine(g.name + " field: " + g.GetComponent<InputField>().text);
-			if (g.GetComponent<Dropdown>() != null) Console.WriteLine(g.name + " dropdown: " + g.GetComponent<Dropdown>().value);
+			var field = g.GetComponent<InputField>();
+			if (field != null) Console.WriteLine(g.name + " field: " + field.text);
+			var dropdown = g.GetComponent<Dropdown>();
+			if (dropdown != null) Console.WriteLine(g.name + " dropdown: " + dropdown.value);
 			var image = g.GetComponent<Image>();
 			var size = (g.transform as RectTransform)?.sizeDelta ?? new Vector2();
 			if (image != null) Console.WriteLine(image.enabled ? FormattableString.Invariant($"preview: {image.sprite.name} {size.x:0.#}x{size.y:0.#}") : "preview: hidden");
 		}
 		foreach (var (rect, texture) in Host.drawn)
 			Console.WriteLine(FormattableString.Invariant($"crosshair: {texture.name} {rect.width:0.#}x{rect.height:0.#} at ({rect.x:0.#}, {rect.y:0.#})"));
-		targets = Host.scene.Where(g => g.tag == "Target" && g.GetComponent<Renderer>().enabled).ToArray();
+		targets = Scenes.Shown();
 		for (int i = 0; i < targets.Length; i++) Console.WriteLine("target " + i + ": " + targets[i].transform.position);
 	}
 
 	static bool Visible (Transform t) => t == null || (t.GetComponent<CanvasGroup>()?.alpha ?? 1) > 0 && Visible(t.parent);
-
-	static T Find<T> () where T : class => Host.scene.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -89,6 +90,12 @@ public static class Scenes
 		Text<Score_Score>(score);
 		Text<Score_BestScore>(score);
 	}
+
+	/// <summary>The first component of that type in the scene, or null.</summary>
+	public static T Find<T> () where T : class => Host.scene.Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+
+	/// <summary>The targets shown now.</summary>
+	public static GameObject[] Shown () => Host.scene.Where(g => g.tag == "Target" && g.GetComponent<Renderer>().enabled).ToArray();
 
 	static GameObject Target (Vector3 position)
 	{

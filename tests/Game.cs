@@ -43,7 +43,7 @@ static class Game
 
 	public static void Enter (int mode)
 	{
-		var menu = Find<Menu_Controller>();
+		var menu = Scenes.Find<Menu_Controller>();
 		menu.SetMode(mode);
 		Host.Frame();
 		menu.StartGame();
@@ -64,10 +64,6 @@ static class Game
 		Host.Click(target);
 		Host.Frames(0.04f);
 	}
-
-	public static GameObject[] Shown () => Host.scene.Where(g => g.tag == "Target" && g.GetComponent<Renderer>().enabled).ToArray();
-
-	public static T Find<T> () where T : class => Host.scene.Select(g => g.GetComponent<T>()).First(c => c != null);
 
 	public static T On<TScript, T> () where TScript : class where T : class => Host.scene.First(g => g.GetComponent<TScript>() != null).GetComponent<T>();
 

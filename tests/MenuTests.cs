@@ -48,7 +48,7 @@ public class MenuTests
 	public void The_menu_chooses_map_and_difficulty_and_a_new_mode_resets_them_and_names_the_best_score ()
 	{
 		Game.Menu();
-		var menu = Game.Find<Menu_Controller>();
+		var menu = Scenes.Find<Menu_Controller>();
 		menu.SetMode(1);
 		Host.Frame();
 		menu.SetLevel(2);
@@ -66,7 +66,7 @@ public class MenuTests
 	public void Options_typed_and_applied_are_saved_and_loaded_at_the_next_start_and_cancel_restores_them ()
 	{
 		Game.Menu();
-		var menu = Game.Find<Menu_Controller>();
+		var menu = Scenes.Find<Menu_Controller>();
 		menu.SetSensitivity("4.5");
 		menu.SetCrossSize("big");
 		menu.SetMusicVolume("0.25");
@@ -127,7 +127,7 @@ public class MenuTests
 		GameController.tmp_cross_type = 2;
 		GameController.tmp_cross_size = 0.5f;
 		Host.Frames(1);
-		var image = Game.Find<Image>();
+		var image = Scenes.Find<Image>();
 		Assert.Equal(("crosshair_2", true), (image.sprite.name, image.enabled));
 		Assert.Equal(36, (image.transform as RectTransform).sizeDelta.x, 3);
 		Assert.Equal(1, image.transform.lossyScale.y, 3);
