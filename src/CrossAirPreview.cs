@@ -62,10 +62,10 @@ public class CrossAirPreview : MonoBehaviour
 		size.y = crosshair_width;
 		tmp.sizeDelta = size;
 
-		// Moves localScale by the gap between lossyScale and 1 so parent scaling does not change
+		// Divides localScale by lossyScale so parent scaling does not change
 		// the preview size.
-		tmp_scale = new Vector3(1,1,1) - transform.lossyScale;
-		tmp.localScale = tmp.localScale + tmp_scale;
+		tmp_scale = transform.lossyScale;
+		tmp.localScale = new Vector3(tmp.localScale.x / tmp_scale.x, tmp.localScale.y / tmp_scale.y, tmp.localScale.z / tmp_scale.z);
 
 	}
 }

@@ -170,8 +170,8 @@ public class Scene_Controller : MonoBehaviour {
 			
 			target_num_old = target_num_new;
 			target_num_new = Random.Range (0, target.Length);
-			// Rerolls until a different index comes up; with only one target this loop never ends.
-			while (target_num_old == target_num_new)   //Далее следует рандомайзер, задача которого - не спаунить цель в том же месте что и последний раз
+			// Rerolls until a different index comes up; a lone target is picked again.
+			while (target_num_old == target_num_new && target.Length > 1)   //Далее следует рандомайзер, задача которого - не спаунить цель в том же месте что и последний раз
 			{                                          
 				target_num_new = Random.Range (0, target.Length);                              
 			}
@@ -549,7 +549,7 @@ public class Scene_Controller : MonoBehaviour {
 			// One target is added per frame until the count is met, e.g. level 4 keeps 7 targets.
 			if(target.Length < 3 + train_level)
 			{
-				Instantiate(classic_target, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
+				Instantiate(classic_target, new Vector3(0, 0, 0), Quaternion.identity);
 			}
 		}
 		
@@ -668,7 +668,7 @@ public class Scene_Controller : MonoBehaviour {
 				target = GameObject.FindGameObjectsWithTag ("Target");
 				if(target.Length < fa_target_max)
 				{
-					Instantiate(fa_target, new Vector3(0, 0, 0), new Quaternion(0, 0, 0, 0));
+					Instantiate(fa_target, new Vector3(0, 0, 0), Quaternion.identity);
 				}
 				else
 				{

@@ -131,6 +131,9 @@ public class MenuTests
 		Assert.Equal(("crosshair_2", true), (image.sprite.name, image.enabled));
 		Assert.Equal(36, (image.transform as RectTransform).sizeDelta.x, 3);
 		Assert.Equal(1, image.transform.lossyScale.y, 3);
+		image.transform.parent.localScale = new Vector3(2, 2, 2);
+		Host.Frames(0.1f);
+		Assert.Equal(1, image.transform.lossyScale.y, 3);
 		GameController.tmp_cross_type = 4;
 		Host.Frame();
 		Assert.False(image.enabled);

@@ -22,6 +22,24 @@ public class TargetTests
 	}
 
 	[Fact]
+	public void Simple_with_a_lone_target_shows_it_again_after_a_hit ()
+	{
+		Game.Menu();
+		Host.scenes[GameController.levels[1, 0]] = () =>
+		{
+			Scenes.Map(1);
+			foreach (var extra in Host.scene.Where(g => g.tag == "Target").Skip(1).ToList()) { Host.Prefab(extra); }
+		};
+		Game.Enter(1);
+		Host.Press(KeyCode.R);
+		Host.Frames(2.2f);
+		var live = Assert.Single(Scenes.Shown());
+		Game.Shoot(live);
+		Assert.Equal(1, Score_Controller.hits);
+		Assert.Same(live, Assert.Single(Scenes.Shown()));
+	}
+
+	[Fact]
 	public void Strafing_keeps_the_one_target_live_and_a_hit_moves_it_sideways ()
 	{
 		Game.Run(2);

@@ -22,6 +22,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 		public Quaternion (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		public static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
 
 		/// <summary>Degrees, applied about z, then x, then y, as the engine does.</summary>
 		public static Quaternion Euler (float x, float y, float z)
