@@ -69,8 +69,8 @@ public static class Scenes
 			scene.WayHolder = new GameObject[5];
 			for (int i = 0; i < 5; i++) { scene.WayHolder[i] = Host.Prefab(Target(new Vector3(4 * i - 8, 1 + i % 2, 12))); }
 		}
-		if (mode == 5) { scene.classic_target = Host.Prefab(Target(new Vector3())).transform; }
-		if (mode == 6) { scene.fa_target = Host.Prefab(Target(new Vector3())).transform; }
+		if (mode == 5) { scene.classic_target = Host.Prefab(Target(Vector3.zero)).transform; }
+		if (mode == 6) { scene.fa_target = Host.Prefab(Target(Vector3.zero)).transform; }
 		new GameObject("Score_Controller").AddComponent<Score_Controller>();
 		Text<Info_Hits>(null);
 		Text<Info_Miss>(null);

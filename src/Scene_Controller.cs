@@ -549,7 +549,7 @@ public class Scene_Controller : MonoBehaviour {
 			// One target is added per frame until the count is met, e.g. level 4 keeps 7 targets.
 			if(target.Length < 3 + train_level)
 			{
-				Instantiate(classic_target, new Vector3(0, 0, 0), Quaternion.identity);
+				Instantiate(classic_target, Vector3.zero, Quaternion.identity);
 			}
 		}
 		
@@ -668,7 +668,7 @@ public class Scene_Controller : MonoBehaviour {
 				target = GameObject.FindGameObjectsWithTag ("Target");
 				if(target.Length < fa_target_max)
 				{
-					Instantiate(fa_target, new Vector3(0, 0, 0), Quaternion.identity);
+					Instantiate(fa_target, Vector3.zero, Quaternion.identity);
 				}
 				else
 				{
